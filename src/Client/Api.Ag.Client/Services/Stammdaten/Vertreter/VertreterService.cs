@@ -1,0 +1,13 @@
+using Api.Ag.Client.Auth;
+using Api.Core.Models.Stammdaten;
+using Microsoft.Extensions.Logging;
+using System.Net.Http.Json;
+
+namespace Api.Ag.Client.Services.Stammdaten.Vertreter
+{
+    public interface IVertreterService
+    {
+        Task<List<global::Api.Core.Models.Stammdaten.Vertreter>> LoadVertreterAsync();
+        Task<global::Api.Core.Models.Stammdaten.Vertreter?> LoadVertreterAsync(int vernr);
+    }
+}
