@@ -2,7 +2,6 @@ using Api.Ag.Client.Auth;
 using Api.Core.Models.RestRequests;
 using Api.Core.Models.RestRequests.Documents;
 using Api.Core.Models.RestResponse;
-using Api.Core.Platform;
 using Duende.AccessTokenManagement;
 using Microsoft.Extensions.Logging;
 using System.Net.Http.Json;

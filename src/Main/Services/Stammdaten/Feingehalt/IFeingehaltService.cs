@@ -10,6 +10,6 @@ namespace Api.Ag.Client.Services.Stammdaten.Feingehalt
         /// Loads all feingehalte asynchronous.
         /// </summary>
         /// <returns>Task&lt;List&lt;Feingehalt&gt;&gt;.</returns>
-        Task<List<Feingehalt>> LoadAllFeingehalteAsync();
+        Task<List<Core.Models.Stammdaten.Feingehalt>> LoadAllFeingehalteAsync();
     }
 }

@@ -1,0 +1,106 @@
+using Api.Ag.Client.Services;
+using Api.Ag.Client.Services.Etiketten;
+using Api.Ag.Client.Services.Konfigurator.FassungOberflaechenBlacklist;
+using Api.Ag.Client.Services.Konfigurator.Kerben;
+using Api.Ag.Client.Services.Konfigurator.Kunden;
+using Api.Ag.Client.Services.Konfigurator.Memoires;
+using Api.Ag.Client.Services.Konfigurator.OberflaecheProfilformBlacklist;
+using Api.Ag.Client.Services.Konfigurator.Oberflaechen;
+using Api.Ag.Client.Services.Konfigurator.Offer;
+using Api.Ag.Client.Services.Konfigurator.Order;
+using Api.Ag.Client.Services.Konfigurator.PreisInfo;
+using Api.Ag.Client.Services.Konfigurator.Profile;
+using Api.Ag.Client.Services.Konfigurator.Profilformen;
+using Api.Ag.Client.Services.Konfigurator.Statistik;
+using Api.Ag.Client.Services.Konfigurator.Steine;
+using Api.Ag.Client.Services.Konfigurator.Sternenhimmel;
+using Api.Ag.Client.Services.Konfigurator.SubKunden;
+using Api.Ag.Client.Services.Konfigurator.TechInfo;
+using Api.Ag.Client.Services.Portal;
+using Api.Ag.Client.Services.Preisliste;
+using Api.Ag.Client.Services.Stammdaten.Farben;
+using Api.Ag.Client.Services.Stammdaten.Farbzuschlaege;
+using Api.Ag.Client.Services.Stammdaten.Feingehalt;
+using Api.Ag.Client.Services.Stammdaten.Gravurpreise;
+using Api.Ag.Client.Services.Stammdaten.Kundenumsatz;
+using Api.Ag.Client.Services.Stammdaten.Laender;
+using Api.Ag.Client.Services.Stammdaten.Preise;
+using Api.Ag.Client.Services.Stammdaten.Stuecklisten;
+using Api.Ag.Client.Services.Stammdaten.Vertreter;
+using Api.Ag.Client.Services.Stammdaten.Waehrungen;
+using Api.Ag.Client.Services.Usysteme;
+using Api.Ag.Client.Services.Video;
+using Api.Ag.Client.Settings;
+using Duende.AccessTokenManagement;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Api.Ag.Client.Auth;
+
+public static class ServiceCollectionExtensions
+{
+    /// <summary>
+    /// Registers every Ag API service as a typed HttpClient on ServiceUrl that carries a client-credentials token.
+    /// </summary>
+    public static IServiceCollection AddAgApiClient(this IServiceCollection services, ServiceSettings serviceSettings, AuthSettings authSettings)
+    {
+        services.AddClientCredentialsTokenManagement()
+            .AddClient(serviceSettings.AppName, client =>
+            {
+                client.TokenEndpoint = new Uri(authSettings.TokenEndpoint);
+                client.ClientId = ClientId.Parse(authSettings.ClientId);
+                client.ClientSecret = ClientSecret.Parse(authSettings.ClientSecret);
+                client.Scope = Scope.ParseOrDefault(authSettings.Scopes);
+            });
+
+        void Add<TService, TImplementation>() where TService : class where TImplementation : class, TService
+            => services.AddHttpClient<TService, TImplementation>(typeof(TService).FullName!, client => client.BaseAddress = new Uri(serviceSettings.ServiceUrl))
+                .AddClientCredentialsTokenHandler(ClientCredentialsClientName.Parse(serviceSettings.AppName));
+
+        Add<IKundenService, KundenService>();
+        Add<IKerbenService, KerbenService>();
+        Add<IMemoireService, MemoireService>();
+        Add<Services.Konfigurator.Metalle.IMetallService, Services.Konfigurator.Metalle.MetallService>();
+        Add<IOberflaechenService, OberflaechenService>();
+        Add<IFassungOberflaechenBlacklistService, FassungOberflaechenBlacklistService>();
+        Add<IOberflaecheProfilformBlacklistService, OberflaecheProfilformBlacklistService>();
+        Add<IProfilService, ProfilService>();
+        Add<IProfilformService, ProfilformService>();
+        Add<ISteinService, SteinService>();
+        Add<ISternenhimmelService, SternenhimmelService>();
+        Add<ISubKundenService, SubKundenService>();
+        Add<ITechInfoService, TechInfoService>();
+        Add<IPreisInfoService, PreisInfoService>();
+        Add<IStatistikService, StatistikService>();
+        Add<IOrderService, OrderService>();
+        Add<IOfferService, OfferService>();
+
+        Add<IFarbenService, FarbenService>();
+        Add<IFarbzuschlagService, FarbzuschlagService>();
+        Add<IFeingehaltService, FeingehaltService>();
+        Add<IGravurpreisService, GravurpreisService>();
+        Add<IKundenUmsatzService, KundenUmsatzService>();
+        Add<ILaenderService, LaenderService>();
+        Add<Services.Stammdaten.Metall.IMetallService, Services.Stammdaten.Metall.MetallService>();
+        Add<IPreisService, PreisService>();
+        Add<IStuecklistenService, StuecklistenService>();
+        Add<IVertreterService, VertreterService>();
+        Add<IWaehrungsService, WaehrungsService>();
+
+        Add<IPhotokartenVerwaltungService, PhotokartenVerwaltungService>();
+        Add<IPreislistenService, PreislistenService>();
+        Add<IPreislistenSteinService, PreislistenSteinService>();
+
+        Add<IPortalService, PortalService>();
+        Add<IUsystemService, UsystemService>();
+        Add<IUsystemDataService, UsystemDataService>();
+        Add<IUsystemDocumentService, UsystemDocumentService>();
+        Add<IUsystemTextbausteineService, UsystemTextbausteineService>();
+        Add<IUsystemUmsatzService, UsystemUmsatzService>();
+        Add<IEtikettenConfigService, EtikettenConfigService>();
+        Add<IDsgvoService, DsgvoService>();
+        Add<IProfilImageService, ProfilImageService>();
+        Add<IGravurVideoService, GravurVideoService>();
+
+        return services;
+    }
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models;
+
+public class DsgvoLogModel
+{
+    public int Kdnr { get; set; }
+}

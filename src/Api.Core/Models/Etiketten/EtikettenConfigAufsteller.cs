@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Etiketten;
+
+public class EtikettenConfigAufsteller : EtikettenConfig
+{
+}

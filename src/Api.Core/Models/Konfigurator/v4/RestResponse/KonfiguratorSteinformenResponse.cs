@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Konfigurator.v4.RestResponse;
+
+public class KonfiguratorSteinformenResponse
+{
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Modifikator.Dto.Artikel;
+
+public class ArtikelFassungDto
+{
+    public int Id { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Modifikator.Dto;
+
+public class OberflaechenConfigDto
+{
+    public int Id { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Modifikator.Dto.Varianten;
+
+public class VariantKerbeDto
+{
+    public int Id { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Modifikator.RestRequests;
+
+public class ImportArtikelDataRequest
+{
+}

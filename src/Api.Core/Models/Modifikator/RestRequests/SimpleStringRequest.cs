@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Modifikator.RestRequests;
+
+public class SimpleStringRequest
+{
+    public string? Value { get; set; }
+}

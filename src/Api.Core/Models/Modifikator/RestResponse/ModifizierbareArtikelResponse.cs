@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Modifikator.RestResponse;
+
+public class ModifizierbareArtikelResponse
+{
+    public int Id { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Portal;
+
+public class KundenMitbewerber
+{
+}

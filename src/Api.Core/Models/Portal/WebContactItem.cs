@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Portal;
+
+public class WebContactItem
+{
+    public int Kdnr { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Preisliste;
+
+public class ConfigPreisliste
+{
+}

@@ -1,0 +1,7 @@
+namespace Api.Core.Models.Preisliste;
+
+public class Stein
+{
+    public int Type { get; set; }
+    public double Carat { get; set; }
+}

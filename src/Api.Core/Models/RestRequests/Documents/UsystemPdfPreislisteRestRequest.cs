@@ -1,0 +1,5 @@
+namespace Api.Core.Models.RestRequests.Documents;
+
+public class UsystemPdfPreislisteRestRequest
+{
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models.RestRequests.Konfigurator;
+
+public class KonfiguratorKundeSternenhimmelCreateRequest
+{
+    public int KundeId { get; set; }
+}

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.RestRequests.Konfigurator;
+
+public class V4KonfiRingCalculationRequest
+{
+}

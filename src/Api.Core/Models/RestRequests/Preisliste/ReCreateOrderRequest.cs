@@ -1,0 +1,6 @@
+namespace Api.Core.Models.RestRequests.Preisliste;
+
+public class ReCreateOrderRequest
+{
+    public int Id { get; set; }
+}

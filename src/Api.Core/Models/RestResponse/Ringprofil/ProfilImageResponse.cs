@@ -1,0 +1,6 @@
+namespace Api.Core.Models.RestResponse.Ringprofil;
+
+public class ProfilImageResponse
+{
+    public byte[]? Data { get; set; }
+}

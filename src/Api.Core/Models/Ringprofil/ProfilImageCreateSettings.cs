@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Ringprofil;
+
+public class ProfilImageCreateSettings
+{
+}

@@ -1,0 +1,5 @@
+namespace Api.Core.Models.Stammdaten;
+
+public class Artikelgruppe
+{
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Stammdaten;
+
+public class BeschreibungsKatalog
+{
+    public int Bknr { get; set; }
+}

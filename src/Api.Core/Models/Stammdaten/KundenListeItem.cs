@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Stammdaten;
+
+public class KundenListeItem
+{
+    public int Id { get; set; }
+}

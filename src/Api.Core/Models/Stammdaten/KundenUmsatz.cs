@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Stammdaten;
+
+public class KundenUmsatz
+{
+    public int Kdnr { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Stammdaten;
+
+public class Land
+{
+    public int Landnr { get; set; }
+}

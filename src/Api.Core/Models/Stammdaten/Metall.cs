@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Stammdaten;
+
+public class Metall
+{
+    public int Id { get; set; }
+}

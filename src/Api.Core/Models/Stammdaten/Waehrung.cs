@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Stammdaten;
+
+public class Waehrung
+{
+    public int Waenr { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models;
+
+public class SuccessModel
+{
+    public bool Success { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Usysteme;
+
+public class UsystemTextbaustein
+{
+    public int LaenderId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Api.Core.Models.Wrapper;
+
+public class Result
+{
+    public bool Succeeded { get; set; }
+}
