@@ -36,9 +36,14 @@ public sealed class StandInFixture : IAsyncLifetime
 
     public T Get<T>() where T : notnull => Services.GetRequiredService<T>();
 
-    /// <summary>Keeps an item in the stand-in, as data that the server already holds.</summary>
-    public void Seed(string collection, object? owner, object item)
-        => _app.Services.GetRequiredService<Store>().Add(collection, JsonSerializer.SerializeToNode(item)!.AsObject(), owner);
+    /// <summary>Keeps an item in the stand-in, as data that the server already holds: under the key, or under a new id.</summary>
+    public void Seed(string collection, object? owner, object item, params object[] key)
+    {
+        var store = _app.Services.GetRequiredService<Store>();
+        var node = JsonSerializer.SerializeToNode(item)!.AsObject();
+        if (key.Length == 0) store.Add(collection, node, owner);
+        else store.Put(collection, node, owner, key);
+    }
 
     public async Task DisposeAsync() => await _app.DisposeAsync();
 }
