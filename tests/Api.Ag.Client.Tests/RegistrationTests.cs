@@ -28,7 +28,7 @@ public class RegistrationTests(StandInFixture standIn)
         Assert.Equal(HttpStatusCode.Unauthorized, (await plain.GetAsync(standIn.Url + "/api/v4/konfigurator/kunde/config")).StatusCode);
 
         var refused = await Assert.ThrowsAsync<HttpRequestException>(
-            () => standIn.Register("wrong-secret").GetRequiredService<IKundenService>().LoadAllKundenAsync());
+            () => standIn.Register("wrong-secret").GetRequiredService<IKundenService>().CreateKundeAsync(new()));
         Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
     }
 }
