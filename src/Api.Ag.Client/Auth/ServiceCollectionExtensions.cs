@@ -1,6 +1,11 @@
 using Api.Ag.Client.Services;
 using Api.Ag.Client.Services.Etiketten;
+using Api.Ag.Client.Services.Konfigurator.Cache;
+using Api.Ag.Client.Services.Konfigurator.Calculation;
+using Api.Ag.Client.Services.Konfigurator.CustomerDoc;
 using Api.Ag.Client.Services.Konfigurator.FassungOberflaechenBlacklist;
+using Api.Ag.Client.Services.Konfigurator.Fassungen;
+using Api.Ag.Client.Services.Konfigurator.FassungenMetallBlacklist;
 using Api.Ag.Client.Services.Konfigurator.Kerben;
 using Api.Ag.Client.Services.Konfigurator.Kunden;
 using Api.Ag.Client.Services.Konfigurator.Memoires;
@@ -100,6 +105,13 @@ public static class ServiceCollectionExtensions
         Add<IDsgvoService, DsgvoService>();
         Add<IProfilImageService, ProfilImageService>();
         Add<IGravurVideoService, GravurVideoService>();
+
+        Add<IFassungsService, FassungsService>();
+        Add<IFassungenMetallBlacklistService, FassungenMetallBlacklistService>();
+        Add<ICustomerDocumentService, CustomerDocumentService>();
+        Add<ICalculationService, CalculationService>();
+        Add<ICacheService, CacheService>();
+        Add<IEtikettenService, EtikettenService>();
 
         return services;
     }

@@ -5,5 +5,8 @@ public static class EtikettenRoutes
 {
     public static void MapEtiketten(this WebApplication app, Store store)
     {
+        // Etiketten printing: the Etiketten's bytes, computed from the request
+        foreach (string kind in new[] { "artikel", "aufsteller", "schaufenster/paarpreis", "schaufenster/einzelpreis", "verkaufswagen" })
+            app.MapPost("/api/v1/etiketten/print/" + kind, (JsonObject request) => Answer.File(kind, request));
     }
 }

@@ -94,5 +94,17 @@ public static class KonfiguratorRoutes
         }
         app.MapPost(V4 + "/bestellung/vk", (JsonObject order) => new { id = Store.Value(store.Add("bestellungen", order), "id")!.DeepClone() });
         app.MapPost(V4 + "/bestellung/recreate", (JsonObject request) => Status(store.Get("bestellungen", Store.Value(request, "id")) != null));
+
+        // Fassungen of a Kunde, their Metall blacklist, customer documents, ring calculation, cache
+        app.MapGet(K + "/fassungen/{kundeId:int}", (int kundeId) => store.List("fassungen", kundeId));
+        app.MapPost(K + "/fassungen/create", (JsonObject request) => Result(true, store.Add("fassungen", request, Store.Value(request, "kundeId"))));
+        app.MapPut(K + "/fassungen/save", (JsonObject fassung) => Status(store.Save("fassungen", fassung)));
+        app.MapDelete(K + "/fassungen/remove/{kundeId:int}/{id:int}", (int kundeId, int id) => Status(store.OwnerOf("fassungen", id) == Store.Key(kundeId) && store.Remove("fassungen", id)));
+        app.MapGet(K + "/fassungen/metall/blacklist/{fassungId:int}", (int fassungId) => Result(true, store.List("fassungMetalle", fassungId)));
+        app.MapPost(K + "/fassungen/metall/blacklist/{fassungId:int}/{metallId:int}", (int fassungId, int metallId) => Result(true, (int)Store.Value(store.Add("fassungMetalle", new JsonObject { ["metallId"] = metallId }, fassungId), "id")!));
+        app.MapDelete(K + "/fassungen/metall/blacklist/{id:int}", (int id) => Status(store.Remove("fassungMetalle", id)));
+        app.MapPost(V4 + "/bestellung/customerdoc/{docId}", (string docId, JsonObject order) => new { id = Store.Value(store.Add("customerDocs", order, docId), "id")!.DeepClone() });
+        app.MapPost(V4 + "/calculation/ring", (JsonObject request) => Result(true, new { preis = new[] { "ringweite", "breite", "staerke" }.Aggregate(1m, (p, v) => p * (decimal)Store.Value(request, v)!) }));
+        app.MapDelete(V4 + "/cache", () => Results.Ok());
     }
 }
