@@ -16,6 +16,7 @@ using Api.Ag.Client.Services.Konfigurator.Steine;
 using Api.Ag.Client.Services.Konfigurator.Sternenhimmel;
 using Api.Ag.Client.Services.Konfigurator.SubKunden;
 using Api.Ag.Client.Services.Konfigurator.TechInfo;
+using Api.Ag.Client.Services.KonfiguratorV3;
 using Api.Ag.Client.Services.Portal;
 using Api.Ag.Client.Services.Preisliste;
 using Api.Ag.Client.Services.Stammdaten.Farben;
@@ -100,6 +101,15 @@ public static class ServiceCollectionExtensions
         Add<IDsgvoService, DsgvoService>();
         Add<IProfilImageService, ProfilImageService>();
         Add<IGravurVideoService, GravurVideoService>();
+
+        Add<IV3ConfigService, V3ConfigService>();
+        Add<IV3JuwelierService, V3JuwelierService>();
+        Add<IV3MetallPreisService, V3MetallPreisService>();
+        Add<IV3MetallService, V3MetallService>();
+        Add<IV3ProfilService, V3ProfilService>();
+        Add<IV3SteinService, V3SteinService>();
+        Add<IV3SteinTypService, V3SteinTypService>();
+        Add<IV3WhitelistService, V3WhitelistService>();
 
         return services;
     }
