@@ -16,6 +16,7 @@ using Api.Ag.Client.Services.Konfigurator.Steine;
 using Api.Ag.Client.Services.Konfigurator.Sternenhimmel;
 using Api.Ag.Client.Services.Konfigurator.SubKunden;
 using Api.Ag.Client.Services.Konfigurator.TechInfo;
+using Api.Ag.Client.Services.Modifikator;
 using Api.Ag.Client.Services.Portal;
 using Api.Ag.Client.Services.Preisliste;
 using Api.Ag.Client.Services.Stammdaten.Farben;
@@ -100,6 +101,8 @@ public static class ServiceCollectionExtensions
         Add<IDsgvoService, DsgvoService>();
         Add<IProfilImageService, ProfilImageService>();
         Add<IGravurVideoService, GravurVideoService>();
+
+        Add<IModifikatorService, ModifikatorService>();
 
         return services;
     }
