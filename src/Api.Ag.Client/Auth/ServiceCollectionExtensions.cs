@@ -22,6 +22,7 @@ using Api.Ag.Client.Services.Konfigurator.Sternenhimmel;
 using Api.Ag.Client.Services.Konfigurator.SubKunden;
 using Api.Ag.Client.Services.Konfigurator.TechInfo;
 using Api.Ag.Client.Services.KonfiguratorV3;
+using Api.Ag.Client.Services.Modifikator;
 using Api.Ag.Client.Services.Portal;
 using Api.Ag.Client.Services.Preisliste;
 using Api.Ag.Client.Services.Stammdaten.Farben;
@@ -121,6 +122,7 @@ public static class ServiceCollectionExtensions
         Add<IV3SteinService, V3SteinService>();
         Add<IV3SteinTypService, V3SteinTypService>();
         Add<IV3WhitelistService, V3WhitelistService>();
+        Add<IModifikatorService, ModifikatorService>();
 
         return services;
     }
