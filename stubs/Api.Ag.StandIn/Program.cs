@@ -56,6 +56,7 @@ public static class StandIn
         app.MapUsysteme(store);
         app.MapEtiketten(store);
         app.MapWeitere(store);
+        app.MapArtikelDebitoren(store);
         return app;
     }
 }

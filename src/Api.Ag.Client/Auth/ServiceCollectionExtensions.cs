@@ -18,6 +18,14 @@ using Api.Ag.Client.Services.Konfigurator.SubKunden;
 using Api.Ag.Client.Services.Konfigurator.TechInfo;
 using Api.Ag.Client.Services.Portal;
 using Api.Ag.Client.Services.Preisliste;
+using Api.Ag.Client.Services.Stammdaten.Artikel;
+using Api.Ag.Client.Services.Stammdaten.ArtikelZusatz;
+using Api.Ag.Client.Services.Stammdaten.Artikelbeschreibung;
+using Api.Ag.Client.Services.Stammdaten.Artikelgruppen;
+using Api.Ag.Client.Services.Stammdaten.CalculationData;
+using Api.Ag.Client.Services.Stammdaten.DebitorConfig;
+using Api.Ag.Client.Services.Stammdaten.Debitoren;
+using Api.Ag.Client.Services.Stammdaten.DebitorenListen;
 using Api.Ag.Client.Services.Stammdaten.Farben;
 using Api.Ag.Client.Services.Stammdaten.Farbzuschlaege;
 using Api.Ag.Client.Services.Stammdaten.Feingehalt;
@@ -100,6 +108,16 @@ public static class ServiceCollectionExtensions
         Add<IDsgvoService, DsgvoService>();
         Add<IProfilImageService, ProfilImageService>();
         Add<IGravurVideoService, GravurVideoService>();
+
+        Add<IArtikelService, ArtikelService>();
+        Add<IArtikelZusatzService, ArtikelZusatzService>();
+        Add<IArtikelBeschreibungService, ArtikelBeschreibungService>();
+        Add<IArtikelgruppenService, ArtikelgruppenService>();
+        Add<ICalculationDataService, CalculationDataService>();
+        Add<IDebitorenConfigService, DebitorenConfigService>();
+        Add<IDebitorenService, DebitorenService>();
+        Add<IDebitorenListenService, DebitorenListenService>();
+        Add<IFilterService, FilterService>();
 
         return services;
     }

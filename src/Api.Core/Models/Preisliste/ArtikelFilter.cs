@@ -3,4 +3,5 @@ namespace Api.Core.Models.Preisliste;
 public class ArtikelFilter
 {
     public int Id { get; set; }
+    public string? Name { get; set; }
 }

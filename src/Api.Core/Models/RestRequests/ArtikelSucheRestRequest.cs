@@ -2,4 +2,5 @@ namespace Api.Core.Models.RestRequests;
 
 public class ArtikelSucheRestRequest
 {
+    public string? SearchValue { get; set; }
 }
