@@ -25,6 +25,14 @@ using Api.Ag.Client.Services.KonfiguratorV3;
 using Api.Ag.Client.Services.Modifikator;
 using Api.Ag.Client.Services.Portal;
 using Api.Ag.Client.Services.Preisliste;
+using Api.Ag.Client.Services.Stammdaten.Artikel;
+using Api.Ag.Client.Services.Stammdaten.ArtikelZusatz;
+using Api.Ag.Client.Services.Stammdaten.Artikelbeschreibung;
+using Api.Ag.Client.Services.Stammdaten.Artikelgruppen;
+using Api.Ag.Client.Services.Stammdaten.CalculationData;
+using Api.Ag.Client.Services.Stammdaten.DebitorConfig;
+using Api.Ag.Client.Services.Stammdaten.Debitoren;
+using Api.Ag.Client.Services.Stammdaten.DebitorenListen;
 using Api.Ag.Client.Services.Stammdaten.Farben;
 using Api.Ag.Client.Services.Stammdaten.Farbzuschlaege;
 using Api.Ag.Client.Services.Stammdaten.Feingehalt;
@@ -123,6 +131,15 @@ public static class ServiceCollectionExtensions
         Add<IV3SteinTypService, V3SteinTypService>();
         Add<IV3WhitelistService, V3WhitelistService>();
         Add<IModifikatorService, ModifikatorService>();
+        Add<IArtikelService, ArtikelService>();
+        Add<IArtikelZusatzService, ArtikelZusatzService>();
+        Add<IArtikelBeschreibungService, ArtikelBeschreibungService>();
+        Add<IArtikelgruppenService, ArtikelgruppenService>();
+        Add<ICalculationDataService, CalculationDataService>();
+        Add<IDebitorenConfigService, DebitorenConfigService>();
+        Add<IDebitorenService, DebitorenService>();
+        Add<IDebitorenListenService, DebitorenListenService>();
+        Add<IFilterService, FilterService>();
 
         return services;
     }
