@@ -8,15 +8,13 @@ namespace Api.Ag.Client.Tests;
 public class RegistrationTests(StandInFixture standIn)
 {
     [Fact]
-    public void R_every_service_interface_with_an_implementation_resolves_to_it()
+    public void R_every_service_interface_resolves_to_its_implementation()
     {
         var types = typeof(Api.Ag.Client.Auth.ServiceCollectionExtensions).Assembly.GetTypes();
-        var services = types.Where(t => t.IsInterface && t.Namespace!.StartsWith("Api.Ag.Client.Services"))
-            .Select(i => (Interface: i, Implementation: types.SingleOrDefault(t => t.IsClass && i.IsAssignableFrom(t))))
-            .Where(s => s.Implementation != null).ToList();
+        var interfaces = types.Where(t => t.IsInterface && t.Namespace!.StartsWith("Api.Ag.Client.Services")).ToList();
 
-        Assert.True(services.Count >= 41);
-        Assert.All(services, s => Assert.IsType(s.Implementation!, standIn.Services.GetRequiredService(s.Interface)));
+        Assert.Equal(65, interfaces.Count);
+        Assert.All(interfaces, i => Assert.IsType(types.Single(t => t.IsClass && i.IsAssignableFrom(t)), standIn.Services.GetRequiredService(i)));
     }
 
     [Fact]
