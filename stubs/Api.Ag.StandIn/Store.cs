@@ -88,6 +88,9 @@ public sealed class Store
     public static JsonNode? Value(JsonObject item, string property)
         => item.FirstOrDefault(p => string.Equals(p.Key, property, StringComparison.OrdinalIgnoreCase)).Value;
 
+    /// <summary>Whether the item's property holds the value, compared as keys are.</summary>
+    public static bool Is(JsonObject item, string property, object? value) => Key(Value(item, property)) == Key(value);
+
     public static void Set(JsonObject item, string property, JsonNode? value)
     {
         string name = item.Select(p => p.Key).FirstOrDefault(k => string.Equals(k, property, StringComparison.OrdinalIgnoreCase)) ?? property;

@@ -11,7 +11,7 @@ public static class ArtikelDebitorenRoutes
 
         // Artikel, Zusatztexte, Beschreibungen, Artikelgruppen
         app.MapGet(A, () => store.List("artikel"));
-        app.MapGet(A + "/artikelgruppe/{agr:int}", (int agr) => store.List("artikel").Where(a => Is(a, "agr", agr)));
+        app.MapGet(A + "/artikelgruppe/{agr:int}", (int agr) => store.List("artikel").Where(a => Store.Is(a, "agr", agr)));
         app.MapGet(A + "/sublima", () => store.List("sublima"));
         app.MapGet(A + "/farbverlauf", () => store.List("farbverlauf"));
         app.MapGet(A + "/file", () => Results.Json(new { data = JsonSerializer.SerializeToUtf8Bytes(store.List("artikel")) }));
@@ -34,8 +34,8 @@ public static class ArtikelDebitorenRoutes
         // Debitoren and their config
         app.MapGet(D, () => store.List("debitoren"));
         app.MapGet(D + "/{kdnr:int}", (int kdnr) => Found(store.Get("debitoren", kdnr)));
-        app.MapGet(D + "/land/{countryId:int}", (int countryId) => store.List("debitoren").Where(d => Is(d, "countryId", countryId)));
-        app.MapGet(D + "/vertreter/{verId:int}", (int verId) => store.List("debitoren").Where(d => Is(d, "verId", verId)));
+        app.MapGet(D + "/land/{countryId:int}", (int countryId) => store.List("debitoren").Where(d => Store.Is(d, "countryId", countryId)));
+        app.MapGet(D + "/vertreter/{verId:int}", (int verId) => store.List("debitoren").Where(d => Store.Is(d, "verId", verId)));
         app.MapGet(D + "/geo", () => store.List("debitoren"));
         app.MapGet(D + "/config/{kdnr:int}", (int kdnr) => Found(store.Get("debitorConfig", kdnr)));
         app.MapPost(D + "/config", (JsonObject config) => store.Put("debitorConfig", config, null, Store.Value(config, "kdnr")));
@@ -44,8 +44,8 @@ public static class ArtikelDebitorenRoutes
         app.MapPost(L, (JsonObject request) => store.Add("kundenlisten", request));
         app.MapPost(L + "/item", (JsonObject item) => store.Add("kundenlistenItems", item));
         app.MapDelete(L + "/{listid:int}", (int listid) => Status(store.Remove("kundenlisten", listid)));
-        app.MapGet(L + "/kunde/{kdnr:int}", (int kdnr) => store.List("kundenlisten").Where(l => Is(l, "kdnr", kdnr)));
-        app.MapGet(L + "/{listId:int}/items", (int listId) => store.List("kundenlistenItems").Where(i => Is(i, "listId", listId)));
+        app.MapGet(L + "/kunde/{kdnr:int}", (int kdnr) => store.List("kundenlisten").Where(l => Store.Is(l, "kdnr", kdnr)));
+        app.MapGet(L + "/{listId:int}/items", (int listId) => store.List("kundenlistenItems").Where(i => Store.Is(i, "listId", listId)));
         app.MapDelete(L + "/item/{id:int}", (int id) => Status(store.Remove("kundenlistenItems", id)));
 
         // Preisliste filters
@@ -58,11 +58,9 @@ public static class ArtikelDebitorenRoutes
         app.MapDelete(F + "/artikel/{id:int}", (int id) => Status(store.Remove("artikelFilter", id)));
     }
 
-    private static bool Is(JsonObject item, string property, object? value) => Store.Key(Store.Value(item, property)) == Store.Key(value);
-
     /// <summary>Whether any of the item's values contains the text.</summary>
     private static bool Holds(JsonObject item, string text) => item.Any(p => Store.Key(p.Value).Contains(text, StringComparison.OrdinalIgnoreCase));
 
     /// <summary>Whether the item has every value the request names.</summary>
-    private static bool Matches(JsonObject item, JsonObject request) => request.All(p => Is(item, p.Key, p.Value));
+    private static bool Matches(JsonObject item, JsonObject request) => request.All(p => Store.Is(item, p.Key, p.Value));
 }

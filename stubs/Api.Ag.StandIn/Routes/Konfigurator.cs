@@ -26,7 +26,7 @@ public static class KonfiguratorRoutes
         app.MapPost(K + "/memoires/add", (int kundeid, JsonObject memoire) => Result(true, store.Add("memoires", memoire, kundeid)));
         app.MapDelete(K + "/memoires/delete/{id:int}", (int id) => Result(store.Remove("memoires", id)));
         app.MapGet(K + "/metalle/{kundeId:int}", (int kundeId) => store.List("metalle", kundeId));
-        app.MapGet(K + "/metalle/{kundeId:int}/{id:int}", (int kundeId, int id) => store.List("metalle", kundeId).Where(m => Store.Key(Store.Value(m, "id")) == Store.Key(id)));
+        app.MapGet(K + "/metalle/{kundeId:int}/{id:int}", (int kundeId, int id) => store.List("metalle", kundeId).Where(m => Store.Is(m, "id", id)));
         app.MapPut(K + "/metalle/save", (JsonObject metall) => Status(store.Save("metalle", metall)));
         app.MapGet(K + "/oberflaechen/{kundeId:int}", (int kundeId) => store.List("oberflaechen", kundeId));
         app.MapPost(K + "/oberflaechen/{kundeId:int}", (int kundeId, JsonObject oberflaeche) => Result(true, store.Add("oberflaechen", oberflaeche, kundeId)));
@@ -44,7 +44,7 @@ public static class KonfiguratorRoutes
         // Profilformen and their Profile
         app.MapGet(K + "/profilformen/{kundeId:int}", (int kundeId) => store.List("profilformen", kundeId));
         app.MapGet(K + "/profilformen/simple/{kundeId:int}", (int kundeId) => store.List("profilformen", kundeId));
-        app.MapGet(K + "/profilformen/exists/{kundeId:int}/{name}", (int kundeId, string name) => Result(true, store.List("profilformen", kundeId).Any(p => Store.Key(Store.Value(p, "name")) == name)));
+        app.MapGet(K + "/profilformen/exists/{kundeId:int}/{name}", (int kundeId, string name) => Result(true, store.List("profilformen", kundeId).Any(p => Store.Is(p, "name", name))));
         app.MapPut(K + "/profilformen/save", (JsonObject profilform) => Result(store.Save("profilformen", profilform)));
         app.MapPost(K + "/profilformen/create", (JsonObject request) => Result(true, store.Add("profilformen", request, Store.Value(request, "kundeId"))));
         app.MapDelete(K + "/profilformen/delete/{id:int}", (int id) => Result(store.Remove("profilformen", id)));
@@ -58,7 +58,7 @@ public static class KonfiguratorRoutes
         app.MapGet(K + "/config/steinformen/{id:int}", (int id) => Result(true, store.List("steinformen", id)));
         app.MapPost(K + "/steine", (JsonObject request) => store.Get("kunden", Store.Value(request, "kundeId")) == null
             ? Result(false)
-            : Result(true, store.List("steine", Store.Value(request, "kundeId")).Where(s => Store.Key(Store.Value(s, "typ")) == Store.Key(Store.Value(request, "typ")))));
+            : Result(true, store.List("steine", Store.Value(request, "kundeId")).Where(s => Store.Is(s, "typ", Store.Value(request, "typ")))));
         app.MapPut(K + "/stein/save", (JsonObject stein) => Status(store.Save("steine", stein)));
         app.MapDelete(K + "/steine/{id:int}", (int id) => Result(store.Remove("steine", id)));
         app.MapPost(K + "/steine/add", (int kundeid, JsonObject stein) => Result(true, store.Add("steine", stein, kundeid)));

@@ -56,5 +56,5 @@ public static class KonfiguratorV3Routes
     private static object?[] Keys(JsonObject item, params string[] properties) => properties.Select(p => (object?)Store.Value(item, p)).ToArray();
 
     private static IEnumerable<JsonObject> Where(IEnumerable<JsonObject> items, string property, object value)
-        => items.Where(i => Store.Key(Store.Value(i, property)) == Store.Key(value));
+        => items.Where(i => Store.Is(i, property, value));
 }

@@ -54,7 +54,7 @@ public static class ModifikatorRoutes
         app.MapGet(P, () => store.List("modProfileGroups"));
         app.MapPost(P + "/create", (JsonObject group) => store.Add("modProfileGroups", group));
         app.MapDelete(P + "/delete/{id:int}", (int id) => Status(store.Remove("modProfileGroups", id)));
-        app.MapPost(P + "/exists", (JsonObject request) => store.List("modProfileGroups").Any(g => Store.Key(Store.Value(g, "name")) == Store.Key(Store.Value(request, "value"))));
+        app.MapPost(P + "/exists", (JsonObject request) => store.List("modProfileGroups").Any(g => Store.Is(g, "name", Store.Value(request, "value"))));
         app.MapGet(P + "/items/{id:int}", (int id) => store.List("modProfileGroupItems", id));
         app.MapPut(P + "/items/save", (JsonObject item) => store.Add("modProfileGroupItems", item, Store.Value(item, "profileGroupId")));
         app.MapDelete(P + "/items/delete/{id:int}", (int id) => Status(store.Remove("modProfileGroupItems", id)));
@@ -66,5 +66,5 @@ public static class ModifikatorRoutes
     }
 
     private static JsonObject? ByArtikelnummer(Store store, string artikelnummer)
-        => store.List("modArtikel").FirstOrDefault(a => Store.Key(Store.Value(a, "artikelnummer")) == Store.Key(artikelnummer));
+        => store.List("modArtikel").FirstOrDefault(a => Store.Is(a, "artikelnummer", artikelnummer));
 }
