@@ -110,6 +110,9 @@ public static class Answer
 {
     public static IResult Result(bool succeeded, object? data = null) => Results.Json(new { succeeded, data });
 
+    /// <summary>A kept item in the Result wrapper: succeeded where one is kept.</summary>
+    public static IResult ResultOf(JsonObject? item) => Result(item != null, item);
+
     public static IResult Found(object? item) => item == null ? Results.NotFound() : Results.Json(item);
 
     public static IResult Status(bool ok) => ok ? Results.Ok() : Results.NotFound();

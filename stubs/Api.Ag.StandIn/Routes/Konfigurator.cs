@@ -9,8 +9,8 @@ public static class KonfiguratorRoutes
         const string V4 = "/api/v4/konfigurator", K = V4 + "/kunde";
 
         // Kunden
-        app.MapGet(K + "/config/{id:int}", (int id) => Result(store.Get("kunden", id) != null, store.Get("kunden", id)));
-        app.MapGet(K + "/config/komplete/{id:int}", (int id) => Result(store.Get("kunden", id) != null, store.Get("kunden", id)));
+        app.MapGet(K + "/config/{id:int}", (int id) => ResultOf(store.Get("kunden", id)));
+        app.MapGet(K + "/config/komplete/{id:int}", (int id) => ResultOf(store.Get("kunden", id)));
         app.MapGet(K + "/config", () => Result(true, store.List("kunden")));
         app.MapPut(K + "/save", (JsonObject kunde) => Result(store.Save("kunden", kunde), kunde));
         app.MapPost(K + "/create", (JsonObject request) => Result(true, store.Add("kunden", request)));

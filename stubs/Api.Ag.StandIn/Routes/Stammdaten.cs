@@ -19,7 +19,7 @@ public static class StammdatenRoutes
         // Gravurpreise, Kundenumsatz
         app.MapGet(V1 + "/gravurpreise", () => Found(store.Get("gravurpreise", "gravurpreise")));
         app.MapPut(V1 + "/gravurpreise", (JsonObject preise) => Status(store.Put("gravurpreise", preise, null, "gravurpreise") != null));
-        app.MapGet(V1 + "/kundenumsatz/{kdnr:int}", (int kdnr) => Result(store.Get("kundenumsatz", kdnr) != null, store.Get("kundenumsatz", kdnr)));
+        app.MapGet(V1 + "/kundenumsatz/{kdnr:int}", (int kdnr) => ResultOf(store.Get("kundenumsatz", kdnr)));
         app.MapGet(V1 + "/kundenumsatz", () => Result(true, store.List("kundenumsatz")));
 
         // Laender, Vertreter, Waehrungen
