@@ -76,9 +76,12 @@ public class ArtikelDebitorenTests(StandInFixture standIn)
     public async Task S5_Kalkulationsdaten_exist_on_their_own_paths_and_artikel()
     {
         standIn.Seed("kalkulationen", null, new { artikel = "K-85" });
+        standIn.Seed("kalkulationenLegierung", null, new { kundenlegierung = "K-585" });
         var kalkulation = standIn.Get<ICalculationDataService>();
-        Assert.True(await kalkulation.KalkulationExistAsync(new KalkulationExistsRestRequest()));
-        Assert.False(await kalkulation.KalkulationExistAsync(new KalkulationLegierungExistsRestRequest()));
+        Assert.True(await kalkulation.KalkulationExistAsync(new KalkulationExistsRestRequest { Artikel = "K-85" }));
+        Assert.False(await kalkulation.KalkulationExistAsync(new KalkulationExistsRestRequest { Artikel = "K-86" }));
+        Assert.True(await kalkulation.KalkulationExistAsync(new KalkulationLegierungExistsRestRequest { Kundenlegierung = "K-585" }));
+        Assert.False(await kalkulation.KalkulationExistAsync(new KalkulationLegierungExistsRestRequest { Kundenlegierung = "K-85" }));
         Assert.Contains("K-85", await kalkulation.GetAllKalkulationArtikel());
     }
 
@@ -106,12 +109,11 @@ public class ArtikelDebitorenTests(StandInFixture standIn)
     [Fact]
     public async Task S8_DebitorenListen_create_add_load_remove_delete()
     {
-        standIn.Seed("kundenlisten", null, new KundenListe { Id = 8801, Kdnr = 88 }, 8801);
         var listen = standIn.Get<IDebitorenListenService>();
-        var liste = await listen.CreateKundenListeAsync(new CreateListItemRestRequest());
+        var liste = await listen.CreateKundenListeAsync(new CreateListItemRestRequest { Kdnr = 88 });
         var item = await listen.AddListItemToListAsync(new KundenListeItem { ListId = liste.Id });
         Assert.Equal(item.Id, Assert.Single(await listen.GetKundenListItemsAsync(liste.Id)).Id);
-        Assert.Equal(8801, Assert.Single(await listen.GetKundenListsAsync(88)).Id);
+        Assert.Equal(liste.Id, Assert.Single(await listen.GetKundenListsAsync(88)).Id);
         Assert.True(await listen.RemoveItemFromListAsync(item.Id));
         Assert.Empty(await listen.GetKundenListItemsAsync(liste.Id));
         Assert.True(await listen.DeleteListAsync(liste.Id));
@@ -130,7 +132,8 @@ public class ArtikelDebitorenTests(StandInFixture standIn)
         Assert.NotEmpty(await filter.GetSonneMondMorgenAsync());
         var saved = await filter.SaveArtikelFilterAsync(new ArtikelFilter { Name = "Memoire P1 & Co" });
         Assert.Contains(await filter.GetArtikelFilterAsync(), f => f.Id == saved.Id);
-        Assert.Single(await filter.SearchForFilterAsync("moire p1 &"));
+        var found = Assert.Single(await filter.SearchForFilterAsync("moire p1 &"));
+        Assert.Equal((saved.Id, "Memoire P1 & Co"), (found.Id, found.Name));
         Assert.True(await filter.DeleteFilterAsync(saved.Id));
         Assert.Empty(await filter.SearchForFilterAsync("moire p1 &"));
     }

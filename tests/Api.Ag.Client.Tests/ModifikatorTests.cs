@@ -30,8 +30,8 @@ public class ModifikatorTests(StandInFixture standIn)
         Assert.True(await M.DeleteArtikelAsync(artikel.Id));
         Assert.False(await M.CheckIfArtikelExistsAsync("M1-7002"));
 
-        var imported = await M.ImportArtikelAsync(new ImportArtikelDataRequest());
-        Assert.Equal(imported.Id, (await M.LoadArtikelAsync(imported.Id)).Id);
+        var imported = await M.ImportArtikelAsync(new ImportArtikelDataRequest { Artikelnummer = "M1-7003" });
+        Assert.Equal(imported.Id, (await M.LoadArtikelFromArtnrAsync("M1-7003")).Id);
     }
 
     [Fact]
@@ -58,11 +58,10 @@ public class ModifikatorTests(StandInFixture standIn)
     [Fact]
     public async Task M4_Profile_groups_items_and_exists()
     {
-        standIn.Seed("modProfileGroups", null, new { Id = 9401, Name = "M4-Ringe" });
+        var group = await M.CreateProfileGroupAsync(new ProfileGroupDto { Name = "M4-Ringe" });
         Assert.True(await M.ExistProfileGroupAsync(new SimpleStringRequest { Value = "M4-Ringe" }));
         Assert.False(await M.ExistProfileGroupAsync(new SimpleStringRequest { Value = "M4-Ketten" }));
-
-        var group = await M.CreateProfileGroupAsync(new ProfileGroupDto());
+        Assert.False(await M.ExistProfileGroupAsync(new SimpleStringRequest { Value = "" }));
         Assert.Contains(await M.LoadProfileGroupsAsync(), g => g.Id == group.Id);
         var item = await M.SaveProfileGroupItemAsync(new ProfileGroupItemDto { ProfileGroupId = group.Id });
         Assert.Equal(item.Id, Assert.Single(await M.LoadProfileGroupItemsAsync(group.Id)).Id);
@@ -75,20 +74,24 @@ public class ModifikatorTests(StandInFixture standIn)
     [Fact]
     public async Task M5_Fassungen_Steine_Kerben_Scheiben_add_save_delete()
     {
-        static async Task AddSaveDelete<T>(Func<T, Task<T>> add, Func<T, Task<T>> save, Func<int, Task<bool>> delete, Func<T, int> id) where T : new()
+        static async Task AddSaveDelete<T>(T item, Func<T, Task<T>> add, Func<T, Task<T>> save, Func<int, Task<bool>> delete, Func<T, int> id, Func<int, Task>? within = null)
         {
-            var added = await add(new T());
+            var added = await add(item);
             Assert.Equal(id(added), id(await save(added)));
+            if (within != null) await within(id(added));
             Assert.True(await delete(id(added)));
         }
-        await AddSaveDelete<ArtikelFassungDto>(M.AddFassungToArtikelAsync, M.SaveArtikelFassungAsync, M.DeleteArtikelFassungAsync, x => x.Id);
-        await AddSaveDelete<ArtikelSteinDto>(M.AddSteinToFassungAsync, M.SaveArtikelSteinAsync, M.DeleteArtikelSteinAsync, x => x.Id);
-        await AddSaveDelete<ArtikelKerbeDto>(M.AddKerbeToArtikelAsync, M.SaveArtikelKerbeAsync, M.DeleteArtikelKerbeAsync, x => x.Id);
-        await AddSaveDelete<ArtikelScheibeDto>(M.AddScheibeToArtikelAsync, M.SaveArtikelScheibeAsync, M.DeleteArtikelScheibeAsync, x => x.Id);
-        await AddSaveDelete<VariantFassungDto>(M.AddFassungToVarianteAsync, M.SaveVariantFassungAsync, M.DeleteVariantFassungAsync, x => x.Id);
-        await AddSaveDelete<VariantSteinDto>(M.AddSteinToVariantFassungAsync, M.SaveVariantSteinAsync, M.DeleteVariantSteinAsync, x => x.Id);
-        await AddSaveDelete<VariantKerbeDto>(M.AddKerbeToVarianteAsync, M.SaveVariantKerbeAsync, M.DeleteVariantKerbeAsync, x => x.Id);
-        await AddSaveDelete<VariantScheibeDto>(M.AddScheibeToVarianteAsync, M.SaveVariantScheibeAsync, M.DeleteVariantScheibeAsync, x => x.Id);
+        int artikel = (await M.ImportArtikelAsync(new ImportArtikelDataRequest())).Id, variante = (await M.CreateVarianteAsync(new VarianteDto())).Id;
+        await AddSaveDelete(new ArtikelFassungDto { ArtikelId = artikel }, M.AddFassungToArtikelAsync, M.SaveArtikelFassungAsync, M.DeleteArtikelFassungAsync, x => x.Id,
+            fassung => AddSaveDelete(new ArtikelSteinDto { ArtikelFassungId = fassung }, M.AddSteinToFassungAsync, M.SaveArtikelSteinAsync, M.DeleteArtikelSteinAsync, x => x.Id));
+        await AddSaveDelete(new ArtikelKerbeDto { ArtikelId = artikel }, M.AddKerbeToArtikelAsync, M.SaveArtikelKerbeAsync, M.DeleteArtikelKerbeAsync, x => x.Id);
+        await AddSaveDelete(new ArtikelScheibeDto { ArtikelId = artikel }, M.AddScheibeToArtikelAsync, M.SaveArtikelScheibeAsync, M.DeleteArtikelScheibeAsync, x => x.Id);
+        await AddSaveDelete(new VariantFassungDto { VarianteId = variante }, M.AddFassungToVarianteAsync, M.SaveVariantFassungAsync, M.DeleteVariantFassungAsync, x => x.Id,
+            fassung => AddSaveDelete(new VariantSteinDto { VariantFassungId = fassung }, M.AddSteinToVariantFassungAsync, M.SaveVariantSteinAsync, M.DeleteVariantSteinAsync, x => x.Id));
+        await AddSaveDelete(new VariantKerbeDto { VarianteId = variante }, M.AddKerbeToVarianteAsync, M.SaveVariantKerbeAsync, M.DeleteVariantKerbeAsync, x => x.Id);
+        await AddSaveDelete(new VariantScheibeDto { VarianteId = variante }, M.AddScheibeToVarianteAsync, M.SaveVariantScheibeAsync, M.DeleteVariantScheibeAsync, x => x.Id);
+
+        Assert.Equal(System.Net.HttpStatusCode.NotFound, (await Assert.ThrowsAsync<HttpRequestException>(() => M.AddFassungToArtikelAsync(new ArtikelFassungDto { ArtikelId = 9_905_001 }))).StatusCode);
     }
 
     [Fact]

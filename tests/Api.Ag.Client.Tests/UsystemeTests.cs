@@ -24,8 +24,8 @@ public class UsystemeTests(StandInFixture standIn)
     public async Task P2_Photokarten_and_their_Artikel()
     {
         var verwaltung = standIn.Get<IPhotokartenVerwaltungService>();
-        int id = await verwaltung.SavePhotokarteAsync(new Photokarte());
-        Assert.Contains(await verwaltung.LoadPhotokartenAsync(), p => p.Id == id);
+        int id = await verwaltung.SavePhotokarteAsync(new Photokarte { Name = "P2 Karte" });
+        Assert.Equal("P2 Karte", Assert.Single(await verwaltung.LoadPhotokartenAsync(), p => p.Id == id).Name);
         int artikel = await verwaltung.SaveArtikelAsync(new PhotokarteData { Name = "P2 Karte" });
         Assert.Equal(artikel, Assert.Single(await verwaltung.LoadArtikelAsync("P2 Karte")).Id);
         await verwaltung.DeleteArtikelAsync(artikel);
@@ -60,13 +60,13 @@ public class UsystemeTests(StandInFixture standIn)
     public async Task U1_Portal()
     {
         var portal = standIn.Get<IPortalService>();
-        foreach (var (collection, owner) in new (string, object?)[] { ("kundenUsysteme", 9501), ("kundenUsysteme", "9501/2"), ("mitbewerber", 2), ("kundenMitbewerber", null), ("portalUmsatz", null) })
-            standIn.Seed(collection, owner, new { });
+        foreach (var (collection, owner) in new (string, object?)[] { ("kundenUsysteme", 9501), ("kundenUsysteme", "9501/2"), ("mitbewerber", 2), ("kundenMitbewerber", null), ("portalUmsatz", 9501), ("portalUmsatz", 9502) })
+            standIn.Seed(collection, owner, new { Name = "U1 Ring" });
         standIn.Seed("webcontacts", null, new WebContactItem { Kdnr = 9501 }, 9501);
-        Assert.Single(await portal.LoadUsystemeFromKundeAsync(9501));
+        Assert.Equal("U1 Ring", Assert.Single(await portal.LoadUsystemeFromKundeAsync(9501)).Name);
         Assert.Single(await portal.LoadUsystemeFromKundeAsync(9501, 2));
         Assert.Single(await portal.LoadMitbewerberAsync(2));
-        Assert.Single(await portal.LoadUsystemUmsatzFromKundeAsync(new UsystemUmsatzRestRequest()));
+        Assert.Single(await portal.LoadUsystemUmsatzFromKundeAsync(new UsystemUmsatzRestRequest { Kdnr = 9501 }));
         Assert.Single(await portal.LoadMitbewerberDataAsync(new MitbewerberRequest()));
         Assert.Equal(9501, (await portal.LoadWebContactAsync(9501)).Kdnr);
     }

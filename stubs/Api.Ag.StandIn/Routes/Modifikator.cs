@@ -31,11 +31,14 @@ public static class ModifikatorRoutes
         app.MapGet(M + "/file/inuse/{id:int}", (int id) => store.Get("modArtikelFiles", id) != null || store.Get("modVarianteFiles", id) != null);
 
         // Fassungen, Steine, Kerben, Scheiben and files of Artikel and of Varianten; render files of Artikel
-        foreach (var (path, name) in new[] { (A, "modArtikel"), (V, "modVariante") })
+        // each kept under its owner: a Stein under its Fassung, the others under their Artikel or Variante; refused where the owner is not held
+        foreach (var (path, name, owners, ownerKey, fassungKey) in new[] { (A, "modArtikel", "modArtikel", "artikelId", "artikelFassungId"), (V, "modVariante", "modVarianten", "varianteId", "variantFassungId") })
         {
             foreach (string part in new[] { "fassung", "stein", "kerbe", "scheibe" })
             {
-                app.MapPost($"{path}/{part}/add", (JsonObject item) => store.Add(name + part, item));
+                var (ownerCollection, ownerProperty) = part == "stein" ? (name + "fassung", fassungKey) : (owners, ownerKey);
+                app.MapPost($"{path}/{part}/add", (JsonObject item) => Store.Value(item, ownerProperty) is var owner && store.Get(ownerCollection, owner) != null
+                    ? Results.Json(store.Add(name + part, item, owner)) : Results.NotFound());
                 app.MapPut($"{path}/{part}/save", (JsonObject item) => Found(store.Save(name + part, item) ? item : null));
                 app.MapDelete($"{path}/{part}/delete/{{id:int}}", (int id) => Status(store.Remove(name + part, id)));
             }
@@ -54,7 +57,7 @@ public static class ModifikatorRoutes
         app.MapGet(P, () => store.List("modProfileGroups"));
         app.MapPost(P + "/create", (JsonObject group) => store.Add("modProfileGroups", group));
         app.MapDelete(P + "/delete/{id:int}", (int id) => Status(store.Remove("modProfileGroups", id)));
-        app.MapPost(P + "/exists", (JsonObject request) => store.List("modProfileGroups").Any(g => Store.Is(g, "name", Store.Value(request, "value"))));
+        app.MapPost(P + "/exists", (JsonObject request) => Store.Key(Store.Value(request, "value")) != "" && store.List("modProfileGroups").Any(g => Store.Is(g, "name", Store.Value(request, "value"))));
         app.MapGet(P + "/items/{id:int}", (int id) => store.List("modProfileGroupItems", id));
         app.MapPut(P + "/items/save", (JsonObject item) => store.Add("modProfileGroupItems", item, Store.Value(item, "profileGroupId")));
         app.MapDelete(P + "/items/delete/{id:int}", (int id) => Status(store.Remove("modProfileGroupItems", id)));

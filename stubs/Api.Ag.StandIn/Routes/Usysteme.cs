@@ -8,12 +8,12 @@ public static class UsystemeRoutes
     {
         const string V1 = "/api/v1", U = V1 + "/usysteme", UU = U + "/usysteme";
 
-        // Portal: Usysteme of a Kunde (in a Mandant), Mitbewerber, Umsatz, WebContact
+        // Portal: Usysteme of a Kunde (in a Mandant), Mitbewerber, Umsatz of a Kunde, WebContact
         app.MapGet(U + "/{kdnr:int}", (int kdnr) => store.List("kundenUsysteme", kdnr));
         app.MapGet(U + "/{kdnr:int}/{mand:int}", (int kdnr, int mand) => store.List("kundenUsysteme", Store.Key(kdnr, mand)));
         app.MapGet(V1 + "/mitbewerber/{mand:int}", (int mand) => store.List("mitbewerber", mand));
         app.MapPost(V1 + "/mitbewerber/kunden", (JsonObject request) => store.List("kundenMitbewerber"));
-        app.MapPost(U + "/umsatz", (JsonObject request) => store.List("portalUmsatz"));
+        app.MapPost(U + "/umsatz", (JsonObject request) => store.List("portalUmsatz", Store.Value(request, "kdnr")));
         app.MapGet(V1 + "/webcontact/{kdnr:int}", (int kdnr) => Found(store.Get("webcontacts", kdnr)));
 
         // Usysteme (kept under their name)

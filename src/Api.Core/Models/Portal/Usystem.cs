@@ -1,5 +1,5 @@
 namespace Api.Core.Models.Portal;
 
-public class Usystem
+public class Usystem : Usysteme.Usystem
 {
 }

@@ -1,5 +1,5 @@
 namespace Api.Core.Models.Preisliste;
 
-public class ArtikelFilterExtended
+public class ArtikelFilterExtended : ArtikelFilter
 {
 }

@@ -2,4 +2,5 @@ namespace Api.Core.Models.RestRequests.Stammaten;
 
 public class KalkulationLegierungExistsRestRequest
 {
+    public string? Kundenlegierung { get; set; }
 }

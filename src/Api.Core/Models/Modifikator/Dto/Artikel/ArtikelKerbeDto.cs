@@ -3,4 +3,5 @@ namespace Api.Core.Models.Modifikator.Dto.Artikel;
 public class ArtikelKerbeDto
 {
     public int Id { get; set; }
+    public int ArtikelId { get; set; }
 }

@@ -3,4 +3,5 @@ namespace Api.Core.Models.Modifikator.Dto.Varianten;
 public class VariantFassungDto
 {
     public int Id { get; set; }
+    public int VarianteId { get; set; }
 }
