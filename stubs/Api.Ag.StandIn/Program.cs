@@ -26,6 +26,9 @@ public static class StandIn
                 context.Response.StatusCode = StatusCodes.Status401Unauthorized;
                 return;
             }
+            // the server leaves an escaped '/' in a route value as "%2F"; text that the client escaped is decoded here, once
+            foreach (var (key, value) in context.Request.RouteValues.ToList())
+                if (value is string text) context.Request.RouteValues[key] = Uri.UnescapeDataString(text);
             await next();
         });
 

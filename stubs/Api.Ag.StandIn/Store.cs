@@ -97,12 +97,17 @@ public sealed class Store
         item[name] = value;
     }
 
-    /// <summary>One key from several parts; numbers are written alike whether they came from a path or from JSON.</summary>
-    public static string Key(params object?[] parts) => string.Join("/", parts.Select(part =>
+    /// <summary>One key from several parts; numbers are written alike whether they came from a path or from JSON, text stays as it is.</summary>
+    public static string Key(params object?[] parts) => string.Join("/", parts.Select(part => part switch
     {
-        string text = part is JsonNode node ? (node is JsonValue v && v.GetValueKind() == JsonValueKind.String ? v.GetValue<string>() : node.ToJsonString()) : Convert.ToString(part, CultureInfo.InvariantCulture) ?? "";
-        return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double number) ? number.ToString(CultureInfo.InvariantCulture) : text;
+        JsonValue v when v.GetValueKind() == JsonValueKind.String => v.GetValue<string>(),
+        JsonValue v when v.GetValueKind() == JsonValueKind.Number => Number(v.ToJsonString()),
+        JsonNode node => node.ToJsonString(),
+        int or long or double or decimal => Number(Convert.ToString(part, CultureInfo.InvariantCulture)!),
+        _ => Convert.ToString(part, CultureInfo.InvariantCulture) ?? "",
     }));
+
+    private static string Number(string text) => double.Parse(text, NumberStyles.Float, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
 }
 
 /// <summary>The answer shapes that the client code reads.</summary>

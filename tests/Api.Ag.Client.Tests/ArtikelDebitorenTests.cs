@@ -25,7 +25,7 @@ public class ArtikelDebitorenTests(StandInFixture standIn)
         standIn.Seed("artikel", null, new { id = 8101, agr = 81, artikelnummer = "R-8101" }, 8101);
         standIn.Seed("sublima", null, new ArtikelBase { Id = 8102 });
         standIn.Seed("farbverlauf", null, new ArtikelSonneMondModel());
-        standIn.Seed("cncArtikel", null, new CncArtikel { Artikelnummer = "C-81" }, "C-81");
+        standIn.Seed("cncArtikel", null, new CncArtikel { Artikelnummer = "C-81/C" }, "C-81/C");
         var artikel = standIn.Get<IArtikelService>();
 
         Assert.Contains(await artikel.LoadAllArtikelAsync(), a => a.Id == 8101);
@@ -36,8 +36,8 @@ public class ArtikelDebitorenTests(StandInFixture standIn)
         Assert.Contains(file!, a => a.Id == 8101);
         Assert.Equal(81, (await artikel.LoadArtikelByIdAsync(new ArtikelRestRequest { Id = 8101 })).Agr);
         Assert.Equal(8101, Assert.Single(await artikel.SearchArtikelAsync(new ArtikelSucheRestRequest { SearchValue = "r-8101" })).Id);
-        Assert.Contains(await artikel.LoadAllCncArtikelAsync(), c => c.Artikelnummer == "C-81");
-        Assert.Equal("C-81", (await artikel.LoadCncArtikelAsync("C-81")).Artikelnummer);
+        Assert.Contains(await artikel.LoadAllCncArtikelAsync(), c => c.Artikelnummer == "C-81/C");
+        Assert.Equal("C-81/C", (await artikel.LoadCncArtikelAsync("C-81/C")).Artikelnummer);
         Assert.Contains(await artikel.LoadAllArtikelnummernAsync(), n => n.Artikelnummer == "R-8101");
     }
 

@@ -43,7 +43,7 @@ public class KonfiguratorMissingTests(StandInFixture standIn)
     [Fact]
     public async Task K20_Customer_document_for_an_order()
     {
-        var response = await standIn.Get<ICustomerDocumentService>().SetCustomerDocAsync(new BestellungKonfigurator { Id = 9521 }, "doc-1");
+        var response = await standIn.Get<ICustomerDocumentService>().SetCustomerDocAsync(new BestellungKonfigurator { Id = 9521 }, "RE 2026/17#1");
         Assert.Equal(9521, response.Id);
     }
 

@@ -41,6 +41,7 @@ public class KonfiguratorTests(StandInFixture standIn)
         Assert.True(await kunden.DeleteKundeAsync(id));
         Assert.Null(await kunden.GetKundeAsync(id));
         Assert.False(await kunden.DeleteKundeAsync(id));
+        Assert.Null(await kunden.SaveKundeCompleteAsync(new KonfiguratorKundeSaveRequest { Id = id }));
     }
 
     [Fact]
@@ -131,10 +132,10 @@ public class KonfiguratorTests(StandInFixture standIn)
     public async Task K11_Profilformen_of_a_Kunde()
     {
         var profilformen = standIn.Get<IProfilformService>();
-        var form = await profilformen.CreateProfilformAsync(new KonfiguratorCreateProfilformRequest { KundeId = 9111, Name = "Flach rund" });
+        var form = await profilformen.CreateProfilformAsync(new KonfiguratorCreateProfilformRequest { KundeId = 9111, Name = "Flach/rund" });
         Assert.Equal(form!.Id, Assert.Single(await profilformen.LoadProfilformenForKundeAsync(9111)).Id);
         Assert.Single(await profilformen.LoadProfilformenSimpleForKundeAsync(9111));
-        Assert.True(await profilformen.CheckIfProfilformNameExistsAsync(9111, "Flach rund"));
+        Assert.True(await profilformen.CheckIfProfilformNameExistsAsync(9111, "Flach/rund"));
         Assert.False(await profilformen.CheckIfProfilformNameExistsAsync(9111, "Oval"));
         Assert.True(await profilformen.SaveProfilformAsync(form));
         Assert.True(await profilformen.DeleteProfilformAsync(form.Id));

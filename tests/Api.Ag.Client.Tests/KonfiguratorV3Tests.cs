@@ -54,15 +54,18 @@ public class KonfiguratorV3Tests(StandInFixture standIn)
     public async Task V5_Profile_save_load_delete()
     {
         var service = standIn.Get<IV3ProfilService>();
-        int id = await service.SaveAsync(new V3Profil { Name = "V5 Profil" });
-        int ofJuwelier = await service.SaveAsync(new V3Profil { Name = "V5 Profil" }, 9605);
-        Assert.Equal([id, ofJuwelier], (await service.LoadByNameAsync("V5 Profil")).Select(p => p.Id).Order());
-        Assert.Equal("V5 Profil", Assert.Single(await service.LoadByIdAsync(id)).Name);
-        Assert.Equal(ofJuwelier, Assert.Single(await service.LoadByNameAndIdAsync("V5 Profil", ofJuwelier)).Id);
-        Assert.Contains("V5 Profil", await service.LoadNamesAsync());
+        const string name = "V5 D 3/4 #2?";
+        int id = await service.SaveAsync(new V3Profil { Name = name }), zahl = await service.SaveAsync(new V3Profil { Name = "0815" });
+        int ofJuwelier = await service.SaveAsync(new V3Profil { Name = name }, 9605);
+        Assert.Equal([id, ofJuwelier], (await service.LoadByNameAsync(name)).Select(p => p.Id).Order());
+        Assert.Equal(name, Assert.Single(await service.LoadByIdAsync(id)).Name);
+        Assert.Equal(ofJuwelier, Assert.Single(await service.LoadByNameAndIdAsync(name, ofJuwelier)).Id);
+        Assert.Contains(name, await service.LoadNamesAsync());
         Assert.Contains(await service.LoadAsync(), p => p.Id == id);
-        Assert.True(await service.DeleteAsync(id) && await service.DeleteAsync(ofJuwelier));
-        Assert.Empty(await service.LoadByNameAsync("V5 Profil"));
+        Assert.Contains("0815", await service.LoadNamesAsync());
+        Assert.Empty(await service.LoadByNameAsync("815"));
+        Assert.True(await service.DeleteAsync(id) && await service.DeleteAsync(ofJuwelier) && await service.DeleteAsync(zahl));
+        Assert.Empty(await service.LoadByNameAsync(name));
     }
 
     [Fact]

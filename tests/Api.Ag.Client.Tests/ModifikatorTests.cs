@@ -14,13 +14,13 @@ public class ModifikatorTests(StandInFixture standIn)
     [Fact]
     public async Task M1_Artikel_create_find_list_save_import_delete()
     {
-        Assert.Equal("M1-7001", (await M.CreateConfiArtikelAsync(new CreateConfiArtikelRequest { Artikelnummer = "M1-7001" })).Artikelnummer);
-        Assert.True(await M.CheckIfArtikelExistsAsync("M1-7001"));
-        var artikel = await M.LoadArtikelFromArtnrAsync("M1-7001");
+        Assert.Equal("M1 70/01#2", (await M.CreateConfiArtikelAsync(new CreateConfiArtikelRequest { Artikelnummer = "M1 70/01#2" })).Artikelnummer);
+        Assert.True(await M.CheckIfArtikelExistsAsync("M1 70/01#2"));
+        var artikel = await M.LoadArtikelFromArtnrAsync("M1 70/01#2");
         var file = await M.AddFileToArtikelAsync(new FileDto(), artikel.Id);
         foreach (var found in new[] { M.LoadArtikelAsync(artikel.Id), M.LoadArtikelSimpleAsync(artikel.Id), M.LoadArtikelForPreislisteAsync(artikel.Id),
-                     M.LoadArtikelFromArtnrSimpleAsync("M1-7001"), M.LoadArtikelFromFileIdAsync(file.Id) })
-            Assert.Equal("M1-7001", (await found).Artikelnummer);
+                     M.LoadArtikelFromArtnrSimpleAsync("M1 70/01#2"), M.LoadArtikelFromFileIdAsync(file.Id) })
+            Assert.Equal("M1 70/01#2", (await found).Artikelnummer);
         Assert.Contains(await M.ListArtikelAsync(), a => a.Id == artikel.Id);
         Assert.Contains(await M.ListArtikelActiveAsync(), a => a.Id == artikel.Id);
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Api.Ag.Client.Services.Stammdaten.Farben;
 using Api.Ag.Client.Services.Stammdaten.Farbzuschlaege;
 using Api.Ag.Client.Services.Stammdaten.Feingehalt;
@@ -28,6 +29,7 @@ public class StammdatenTests(StandInFixture standIn)
     public async Task S10_Farbzuschlaege()
     {
         var zuschlaege = standIn.Get<IFarbzuschlagService>();
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         standIn.Seed("farbzuschlaege", 9110, new FarbZuschlag { Farbnr = 9110, Breite = 1.5, Zuschlag = 3 }, 9110, 1.5);
         Assert.Equal(3, (await zuschlaege.LoadFarbZuschlagAsync(9110, 1.5)).Zuschlag);
         Assert.Single(await zuschlaege.LoadFarbZuschlaegeAsync(9110));

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 using Api.Ag.Client.Services;
 using Api.Ag.Client.Services.Etiketten;
@@ -47,13 +48,15 @@ public class UsystemeTests(StandInFixture standIn)
     public async Task P4_Preislisten_Steine_and_Stein_Typen()
     {
         var steine = standIn.Get<IPreislistenSteinService>();
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         standIn.Seed("steintypen", null, new SteinTyp());
         Assert.Equal(0.25, (await steine.SaveStoneAsync(new Stein { Type = 9504, Carat = 0.25 })).Carat);
-        Assert.Single(await steine.LoadStonesByTypeAsync(9504));
+        await steine.SaveStoneAsync(new Stein { Type = 9504, Carat = 25 });
+        Assert.Equal(2, (await steine.LoadStonesByTypeAsync(9504)).Count);
         Assert.Contains(await steine.LoadAllStonesAsync(), s => s.Type == 9504);
         Assert.Single(await steine.LoadAllStoneTypesAsync());
         Assert.True(await steine.DeleteStoneAsync(9504, 0.25));
-        Assert.Empty(await steine.LoadStonesByTypeAsync(9504));
+        Assert.Equal(25, Assert.Single(await steine.LoadStonesByTypeAsync(9504)).Carat);
     }
 
     [Fact]
@@ -75,11 +78,11 @@ public class UsystemeTests(StandInFixture standIn)
     public async Task U2_Usysteme_save_load_delete()
     {
         var usysteme = standIn.Get<IUsystemService>();
-        Assert.Equal("U2 Ring", (await usysteme.SaveUsystemAsync(new Usystem { Name = "U2 Ring" }))!.Name);
-        Assert.Equal("U2 Ring", (await usysteme.LoadUsystemAsync("U2 Ring"))!.Name);
-        Assert.Contains(await usysteme.LoadUsystemeAsync(), u => u.Name == "U2 Ring");
-        Assert.Contains((await usysteme.LoadUsystemNames())!, n => n.Name == "U2 Ring");
-        Assert.True(await usysteme.DeleteUsystemAsync("U2 Ring"));
+        Assert.Equal("U2 Rot & Weiss", (await usysteme.SaveUsystemAsync(new Usystem { Name = "U2 Rot & Weiss" }))!.Name);
+        Assert.Equal("U2 Rot & Weiss", (await usysteme.LoadUsystemAsync("U2 Rot & Weiss"))!.Name);
+        Assert.Contains(await usysteme.LoadUsystemeAsync(), u => u.Name == "U2 Rot & Weiss");
+        Assert.Contains((await usysteme.LoadUsystemNames())!, n => n.Name == "U2 Rot & Weiss");
+        Assert.True(await usysteme.DeleteUsystemAsync("U2 Rot & Weiss"));
     }
 
     [Fact]

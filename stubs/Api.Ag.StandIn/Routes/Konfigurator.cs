@@ -12,7 +12,7 @@ public static class KonfiguratorRoutes
         app.MapGet(K + "/config/{id:int}", (int id) => ResultOf(store.Get("kunden", id)));
         app.MapGet(K + "/config/komplete/{id:int}", (int id) => ResultOf(store.Get("kunden", id)));
         app.MapGet(K + "/config", () => Result(true, store.List("kunden")));
-        app.MapPut(K + "/save", (JsonObject kunde) => Result(store.Save("kunden", kunde), kunde));
+        app.MapPut(K + "/save", (JsonObject kunde) => store.Save("kunden", kunde) ? Result(true, kunde) : Result(false));
         app.MapPost(K + "/create", (JsonObject request) => Result(true, store.Add("kunden", request)));
         app.MapDelete(K + "/delete/{kdnr:int}", (int kdnr) => Status(store.Remove("kunden", kdnr)));
 

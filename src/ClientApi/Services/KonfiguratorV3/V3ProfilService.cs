@@ -24,7 +24,7 @@ namespace Api.Ag.Client.Services.KonfiguratorV3
         }
         public async Task<List<V3Profil>?> LoadByNameAsync(string name)
         {
-            return await _client.GetFromJsonAsync<List<V3Profil>>($"/api/v3/konfigurator/profile/name/{name}");
+            return await _client.GetFromJsonAsync<List<V3Profil>>($"/api/v3/konfigurator/profile/name/{Uri.EscapeDataString(name)}");
         }
         public async Task<List<V3Profil>?> LoadByIdAsync(int id)
         {
@@ -32,7 +32,7 @@ namespace Api.Ag.Client.Services.KonfiguratorV3
         }
         public async Task<List<V3Profil>?> LoadByNameAndIdAsync(string name, int id)
         {
-            return await _client.GetFromJsonAsync<List<V3Profil>>($"/api/v3/konfigurator/profile/name/{name}/{id}");
+            return await _client.GetFromJsonAsync<List<V3Profil>>($"/api/v3/konfigurator/profile/name/{Uri.EscapeDataString(name)}/{id}");
         }
         public async Task<List<string>?> LoadNamesAsync()
         {

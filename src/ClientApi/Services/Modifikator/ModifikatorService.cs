@@ -35,10 +35,10 @@ public class ModifikatorService : IModifikatorService
     public Task<ArtikelDto> LoadArtikelAsync(int id) => GetAsync<ArtikelDto>($"/artikel/{id}");
     public Task<ArtikelDto> LoadArtikelSimpleAsync(int id) => GetAsync<ArtikelDto>($"/artikel/simple/{id}");
     public Task<ArtikelDto> LoadArtikelForPreislisteAsync(int id) => GetAsync<ArtikelDto>($"/artikel/preisliste/{id}");
-    public Task<ArtikelDto> LoadArtikelFromArtnrAsync(string artikelnummer) => GetAsync<ArtikelDto>($"/artikel/artnr/{artikelnummer}");
-    public Task<ArtikelDto> LoadArtikelFromArtnrSimpleAsync(string artikelnummer) => GetAsync<ArtikelDto>($"/artikel/artnr/simple/{artikelnummer}");
+    public Task<ArtikelDto> LoadArtikelFromArtnrAsync(string artikelnummer) => GetAsync<ArtikelDto>($"/artikel/artnr/{Uri.EscapeDataString(artikelnummer)}");
+    public Task<ArtikelDto> LoadArtikelFromArtnrSimpleAsync(string artikelnummer) => GetAsync<ArtikelDto>($"/artikel/artnr/simple/{Uri.EscapeDataString(artikelnummer)}");
     public Task<ArtikelDto> LoadArtikelFromFileIdAsync(int fileId) => GetAsync<ArtikelDto>($"/artikel/byfile/{fileId}");
-    public Task<bool> CheckIfArtikelExistsAsync(string artikelnummer) => GetAsync<bool>($"/artikel/exists/{artikelnummer}");
+    public Task<bool> CheckIfArtikelExistsAsync(string artikelnummer) => GetAsync<bool>($"/artikel/exists/{Uri.EscapeDataString(artikelnummer)}");
     public Task<List<ModifizierbareArtikelResponse>> ListArtikelAsync() => GetAsync<List<ModifizierbareArtikelResponse>>("/artikel/list");
     public Task<List<ModifizierbareArtikelResponse>> ListArtikelActiveAsync() => GetAsync<List<ModifizierbareArtikelResponse>>("/artikel/list/active");
     public Task<CreateConfiArtikelRequest> CreateConfiArtikelAsync(CreateConfiArtikelRequest request) => PostAsync<CreateConfiArtikelRequest>("/artikel/confi/create", request);

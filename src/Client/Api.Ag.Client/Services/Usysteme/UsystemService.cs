@@ -47,7 +47,7 @@ public class UsystemService : IUsystemService
 
     public async Task<bool> DeleteUsystemAsync(string name)
     {
-        var response = await _client.DeleteAsync($"/api/v1/usystem?name={name}");
+        var response = await _client.DeleteAsync($"/api/v1/usystem?name={Uri.EscapeDataString(name)}");
         return response.IsSuccessStatusCode;
     }
 }

@@ -44,7 +44,7 @@ public class PreislistenSteinService : IPreislistenSteinService
 
     public async Task<bool> DeleteStoneAsync(int type, double carat)
     {
-        var response = await _client.DeleteAsync($"/api/v1/preisliste/steine/{type}/{carat}");
+        var response = await _client.DeleteAsync(FormattableString.Invariant($"/api/v1/preisliste/steine/{type}/{carat}"));
         return response.IsSuccessStatusCode;
     }
 

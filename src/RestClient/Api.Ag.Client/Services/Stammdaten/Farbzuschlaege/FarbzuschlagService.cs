@@ -17,7 +17,7 @@ public class FarbzuschlagService : IFarbzuschlagService
 
     public async Task<FarbZuschlag?> LoadFarbZuschlagAsync(int farbnr, double breite)
     {
-        var response = await _client.GetFromJsonAsync<FarbZuschlag>($"/api/v1/farbzuschlag/{farbnr}/{breite}");
+        var response = await _client.GetFromJsonAsync<FarbZuschlag>(FormattableString.Invariant($"/api/v1/farbzuschlag/{farbnr}/{breite}"));
         return response;
     }
 

@@ -23,7 +23,7 @@ namespace Api.Ag.Client.Services.Konfigurator.CustomerDoc
         public async Task<OrderResponse?> SetCustomerDocAsync(BestellungKonfigurator order, string docId)
         {
             var content = new StringContent(JsonSerializer.Serialize(order), Encoding.UTF8, "application/json");
-            HttpResponseMessage response = await _client.PostAsync($"/api/v4/konfigurator/bestellung/customerdoc/{docId}", content);
+            HttpResponseMessage response = await _client.PostAsync($"/api/v4/konfigurator/bestellung/customerdoc/{Uri.EscapeDataString(docId)}", content);
 
             response.EnsureSuccessStatusCode();
             return await JsonSerializer.DeserializeAsync<OrderResponse>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options);
