@@ -57,7 +57,7 @@ public static class ModifikatorRoutes
         app.MapGet(P, () => store.List("modProfileGroups"));
         app.MapPost(P + "/create", (JsonObject group) => store.Add("modProfileGroups", group));
         app.MapDelete(P + "/delete/{id:int}", (int id) => Status(store.Remove("modProfileGroups", id)));
-        app.MapPost(P + "/exists", (JsonObject request) => Store.Key(Store.Value(request, "value")) != "" && store.List("modProfileGroups").Any(g => Store.Is(g, "name", Store.Value(request, "value"))));
+        app.MapPost(P + "/exists", (JsonObject request) => Store.Value(request, "value") is var name && Store.Key(name) != "" && store.List("modProfileGroups").Any(g => Store.Is(g, "name", name)));
         app.MapGet(P + "/items/{id:int}", (int id) => store.List("modProfileGroupItems", id));
         app.MapPut(P + "/items/save", (JsonObject item) => store.Add("modProfileGroupItems", item, Store.Value(item, "profileGroupId")));
         app.MapDelete(P + "/items/delete/{id:int}", (int id) => Status(store.Remove("modProfileGroupItems", id)));
