@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Net;
 using System.Text;
 using Api.Ag.Client.Services;
 using Api.Ag.Client.Services.Etiketten;
@@ -14,6 +15,7 @@ using Api.Core.Models.RestRequests.Preisliste;
 using Api.Core.Models.RestRequests.Ringprofil;
 using Api.Core.Models.Ringprofil;
 using Api.Core.Models.Usysteme;
+using Microsoft.Extensions.DependencyInjection;
 using WebContactItem = Api.Core.Models.Portal.WebContactItem;
 
 namespace Api.Ag.Client.Tests;
@@ -57,6 +59,9 @@ public class UsystemeTests(StandInFixture standIn)
         Assert.Single(await steine.LoadAllStoneTypesAsync());
         Assert.True(await steine.DeleteStoneAsync(9504, 0.25));
         Assert.Equal(25, Assert.Single(await steine.LoadStonesByTypeAsync(9504)).Carat);
+        var refused = await Assert.ThrowsAsync<HttpRequestException>(() => standIn.Register("wrong-secret")
+            .GetRequiredService<IPreislistenSteinService>().SaveStoneAsync(new Stein { Type = 9504, Carat = 1 }));
+        Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
     }
 
     [Fact]

@@ -38,6 +38,7 @@ public class PreislistenSteinService : IPreislistenSteinService
             "application/json");
 
         var response = await _client.PostAsync("/api/v1/preisliste/steine", jsonContent);
+        response.EnsureSuccessStatusCode();
         var responseStream = await response.Content.ReadAsStreamAsync();
         return await JsonSerializer.DeserializeAsync<Stein>(responseStream, JsonSettings.Options);
     }
