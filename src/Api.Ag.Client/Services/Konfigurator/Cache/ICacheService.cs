@@ -1,0 +1,7 @@
+namespace Api.Ag.Client.Services.Konfigurator.Cache
+{
+    public interface ICacheService
+    {
+        Task<bool> ClearCacheAsync();
+    }
+}
