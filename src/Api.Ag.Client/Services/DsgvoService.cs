@@ -25,7 +25,6 @@ public class DsgvoService : IDsgvoService
         var data = new StringContent(json, Encoding.UTF8, "application/json");
         var response = await _client.PostAsync($"/api/v1/dsgvo", data);
         response.EnsureSuccessStatusCode();
-        var responsehandler = await response.Content.ReadAsStringAsync();
         return (await JsonSerializer.DeserializeAsync<SuccessModel>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options));
     }
 

@@ -33,7 +33,6 @@ public class ProfilImageService : IProfilImageService
         var data = new StringContent(json, Encoding.UTF8, "application/json");
         var response = await _client.PostAsync($"/api/v1/profilimage", data);
         response.EnsureSuccessStatusCode();
-        var responsehandler = await response.Content.ReadAsStringAsync();
         return (await JsonSerializer.DeserializeAsync<ProfilImageResponse>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options));
     }
 }

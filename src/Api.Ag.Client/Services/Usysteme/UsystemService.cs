@@ -41,7 +41,6 @@ public class UsystemService : IUsystemService
         var data = new StringContent(json, Encoding.UTF8, "application/json");
         var response = await _client.PostAsync($"/api/v1/usystem", data);
         response.EnsureSuccessStatusCode();
-        var responsehandler = await response.Content.ReadAsStringAsync();
         return (await JsonSerializer.DeserializeAsync<Usystem>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options));
     }
 
