@@ -27,7 +27,7 @@ public class PreisInfoService : IPreisInfoService
         _logger = logger;
         this._client = client;
 
-        _logger.LogTrace("SteinService created.");    
+        _logger.LogTrace("PreisInfoService created.");    
     }
 
     public async Task<KonfiguratorPreisInfoDto?> LoadPreisInforForKundeAsync(int kundeId)

@@ -24,7 +24,7 @@ public class TechInfoService : ITechInfoService
         _logger = logger;
         this._client = client;
 
-        _logger.LogTrace("SteinService created.");    
+        _logger.LogTrace("TechInfoService created.");    
     }
 
     public async Task<KonfiguratorTechInfoDto?> LoadTechInforForKundeAsync(int kundeId)

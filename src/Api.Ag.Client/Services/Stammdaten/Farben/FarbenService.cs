@@ -12,7 +12,7 @@ public class FarbenService : IFarbenService
     {
         _logger = logger;
         _client = client;
-        _logger.LogTrace("StammdatenService created.");
+        _logger.LogTrace("FarbenService created.");
     }
 
     public async Task<List<MetallFarbe>?> LoadAllFarbenAsync()

@@ -12,7 +12,7 @@ public class FarbzuschlagService : IFarbzuschlagService
     {
         _logger = logger;
         _client = client;
-        _logger.LogTrace("StammdatenService created.");
+        _logger.LogTrace("FarbzuschlagService created.");
     }
 
     public async Task<FarbZuschlag?> LoadFarbZuschlagAsync(int farbnr, double breite)

@@ -11,7 +11,7 @@ public class WaehrungsService : IWaehrungsService
     {
         _logger = logger;
         _client = client;
-        _logger.LogTrace("VertreterService created.");
+        _logger.LogTrace("WaehrungsService created.");
     }
 
 
