@@ -24,8 +24,8 @@ public class UsystemDocumentService : IUsystemDocumentService
     public async Task<PhotokartenPdfResponse> CreatePhotokartenPdfAsync(UsystemPreislistenDocumentRequest data)
     {
         var json = JsonSerializer.Serialize(data);
-        var request = new StringContent(json, Encoding.UTF8, "application/json");
-        var response = await _client.PostAsync($"/api/v1/usysteme/photokarte", request);
+        var content = new StringContent(json, Encoding.UTF8, "application/json");
+        var response = await _client.PostAsync($"/api/v1/usysteme/photokarte", content);
         response.EnsureSuccessStatusCode();
         return (await JsonSerializer.DeserializeAsync<PhotokartenPdfResponse>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options));
     }
@@ -33,8 +33,8 @@ public class UsystemDocumentService : IUsystemDocumentService
     public async Task<PhotokartenPdfResponse> CreatePhotokartenPdfMultiAsync(MultiPhotokartenRequest data)
     {
         var json = JsonSerializer.Serialize(data);
-        var request = new StringContent(json, Encoding.UTF8, "application/json");
-        var response = await _client.PostAsync($"/api/v1/usysteme/photokarten/multi", request);
+        var content = new StringContent(json, Encoding.UTF8, "application/json");
+        var response = await _client.PostAsync($"/api/v1/usysteme/photokarten/multi", content);
         response.EnsureSuccessStatusCode();
         return (await JsonSerializer.DeserializeAsync<PhotokartenPdfResponse>(await response.Content.ReadAsStreamAsync(), JsonSettings.Options));
     }

@@ -43,9 +43,9 @@ public class SteinService : ISteinService
     {
         var data = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
         
-        var result = await _client.PostAsync($"/api/v4/konfigurator/kunde/steine", data);
+        var response = await _client.PostAsync($"/api/v4/konfigurator/kunde/steine", data);
 
-        var steine = await JsonSerializer.DeserializeAsync<Result<List<KonfiguratorSteinDto>>>(await result.Content.ReadAsStreamAsync(), Settings.JsonSettings.Options);
+        var steine = await JsonSerializer.DeserializeAsync<Result<List<KonfiguratorSteinDto>>>(await response.Content.ReadAsStreamAsync(), Settings.JsonSettings.Options);
 
         if (!steine.Succeeded)
         {
@@ -59,9 +59,9 @@ public class SteinService : ISteinService
     {
         var data = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
 
-        var result = await _client.PutAsync($"/api/v4/konfigurator/kunde/stein/save", data);
+        var response = await _client.PutAsync($"/api/v4/konfigurator/kunde/stein/save", data);
 
-        return result.IsSuccessStatusCode;
+        return response.IsSuccessStatusCode;
     }
 
     public async Task<bool> DeleteSTeinAsync(int steinId)
@@ -76,11 +76,11 @@ public class SteinService : ISteinService
     {
         var data = new StringContent(JsonSerializer.Serialize(stein), Encoding.UTF8, "application/json");
 
-        var result = await _client.PostAsync($"/api/v4/konfigurator/kunde/steine/add?kundeid={kundeId}", data);
+        var response = await _client.PostAsync($"/api/v4/konfigurator/kunde/steine/add?kundeid={kundeId}", data);
 
-        result.EnsureSuccessStatusCode();
+        response.EnsureSuccessStatusCode();
         
-        var resultItem = await JsonSerializer.DeserializeAsync<Result<KonfiguratorSteinDto>>(await result.Content.ReadAsStreamAsync(), Settings.JsonSettings.Options);
+        var resultItem = await JsonSerializer.DeserializeAsync<Result<KonfiguratorSteinDto>>(await response.Content.ReadAsStreamAsync(), Settings.JsonSettings.Options);
 
         return resultItem.Data;
     }

@@ -39,9 +39,9 @@ public class SternenhimmelService : ISternenhimmelService
         var response = await _client.PutAsync($"/api/v4/konfigurator/kunde/sternenhimmel", data);
         response.EnsureSuccessStatusCode();
 
-        var subkunde = await JsonSerializer.DeserializeAsync<Result>(await response.Content.ReadAsStreamAsync(), Settings.JsonSettings.Options);
+        var result = await JsonSerializer.DeserializeAsync<Result>(await response.Content.ReadAsStreamAsync(), Settings.JsonSettings.Options);
 
-        return subkunde.Succeeded;
+        return result.Succeeded;
     }
 
     public async Task<KonfiguratorSternenhimmelDto> CreateSternenhimmelAsync(Api.Core.Models.RestRequests.Konfigurator.KonfiguratorKundeSternenhimmelCreateRequest request)

@@ -69,7 +69,7 @@ public class PreisService : IPreisService
     public async Task<List<int>> LoadAllBasisAsync()
     {
         var response = await _client.GetFromJsonAsync<List<Basis>>("/api/v1/preise/basis/available");
-        return response.Select(basise => basise.BasisId).ToList();
+        return response.Select(basis => basis.BasisId).ToList();
     }
 
     private class Basis
