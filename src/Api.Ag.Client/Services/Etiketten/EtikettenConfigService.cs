@@ -23,7 +23,7 @@ public sealed class EtikettenConfigService : IEtikettenConfigService
         => LoadAsync<EtikettenConfigAufsteller>($"{Basis}/aufsteller/{configId}");
 
     public Task SaveAufstellerAsync(EtikettenConfigAufsteller config)
-        => SaveAsync($"{Basis}/aufsteller/{((EtikettenConfig)config).ID}", config);
+        => SaveAsync($"{Basis}/aufsteller/{config.ID}", config);
 
     public Task<EtikettenConfigSchaufenster> LoadSchaufensterAsync(int configId = 1)
         => LoadAsync<EtikettenConfigSchaufenster>($"{Basis}/schaufenster/{configId}");

@@ -45,13 +45,13 @@ public sealed class PhotokartenVerwaltungService : IPhotokartenVerwaltungService
     public async Task<List<PhotokarteData>> LoadArtikelAsync(string name)
     {
         return await _client.GetFromJsonAsync<List<PhotokarteData>>(
-                   $"/api/v1/photokarten/stamm/artikel?name={Uri.EscapeDataString(name)}") ?? [];
+                   $"{Basis}/artikel?name={Uri.EscapeDataString(name)}") ?? [];
     }
 
     /// <inheritdoc />
     public async Task<int> SaveArtikelAsync(PhotokarteData data)
     {
-        using var response = await _client.PostAsJsonAsync($"/api/v1/photokarten/stamm/artikel", data);
+        using var response = await _client.PostAsJsonAsync($"{Basis}/artikel", data);
         await EnsureAsync(response);
         return await response.Content.ReadFromJsonAsync<int>();
     }
