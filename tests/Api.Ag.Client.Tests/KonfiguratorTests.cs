@@ -1,5 +1,10 @@
 using System.Net;
+using Api.Ag.Client.Services.Konfigurator.Cache;
+using Api.Ag.Client.Services.Konfigurator.Calculation;
+using Api.Ag.Client.Services.Konfigurator.CustomerDoc;
 using Api.Ag.Client.Services.Konfigurator.FassungOberflaechenBlacklist;
+using Api.Ag.Client.Services.Konfigurator.Fassungen;
+using Api.Ag.Client.Services.Konfigurator.FassungenMetallBlacklist;
 using Api.Ag.Client.Services.Konfigurator.Kerben;
 using Api.Ag.Client.Services.Konfigurator.Kunden;
 using Api.Ag.Client.Services.Konfigurator.Memoires;
@@ -117,6 +122,29 @@ public class KonfiguratorTests(StandInFixture standIn)
     }
 
     [Fact]
+    public async Task K8_Fassungen_load_add_save_delete()
+    {
+        var service = standIn.Get<IFassungsService>();
+        var fassung = await service.AddFassungAsync(new CreateKonfiguratorFassungRequest { KundeId = 9501 });
+        Assert.Equal(fassung!.Id, Assert.Single(await service.LoadFassungenForKundeAsync(9501)).Id);
+        Assert.True(await service.SaveFassungenAsync(fassung));
+        Assert.False(await service.DeleteFassungAsync(9502, fassung.Id));
+        Assert.True(await service.DeleteFassungAsync(9501, fassung.Id));
+        Assert.Empty(await service.LoadFassungenForKundeAsync(9501));
+    }
+
+    [Fact]
+    public async Task K9_Fassung_Metall_blacklist_load_add_remove()
+    {
+        var service = standIn.Get<IFassungenMetallBlacklistService>();
+        int id = await service.AddFassungMetallBlacklistItemsAsync(9511, 3);
+        var item = Assert.Single(await service.LoadFassungMetallBlacklistItemsAsync(9511));
+        Assert.Equal((id, 3), (item.Id, item.MetallId));
+        Assert.True(await service.RemoveFassungMetallBlacklistItemsAsync(id));
+        Assert.Empty(await service.LoadFassungMetallBlacklistItemsAsync(9511));
+    }
+
+    [Fact]
     public async Task K10_Profile_of_a_Profilform()
     {
         var profile = standIn.Get<IProfilService>();
@@ -219,4 +247,21 @@ public class KonfiguratorTests(StandInFixture standIn)
         var offer = await offers.CreateOfferAsync();
         Assert.Equal(offer!.Id, (await offers.SetOfferAsync(offer)).Id);
     }
+
+    [Fact]
+    public async Task K20_Customer_document_for_an_order()
+    {
+        var response = await standIn.Get<ICustomerDocumentService>().SetCustomerDocAsync(new BestellungKonfigurator { Id = 9521 }, "RE 2026/17#1");
+        Assert.Equal(9521, response.Id);
+    }
+
+    [Fact]
+    public async Task K21_Ring_calculation()
+    {
+        var result = await standIn.Get<ICalculationService>().CalculateKonfiRingAsync(new V4KonfiRingCalculationRequest { Ringweite = 54, Breite = 4, Staerke = 1.5m });
+        Assert.Equal(324m, result!.Preis);
+    }
+
+    [Fact]
+    public async Task K22_Clear_cache() => Assert.True(await standIn.Get<ICacheService>().ClearCacheAsync());
 }

@@ -10,6 +10,7 @@ using Api.Ag.Client.Services.Video;
 using Api.Core.Models;
 using Api.Core.Models.Etiketten;
 using Api.Core.Models.Preisliste;
+using Api.Core.Models.RestRequests.Etiketten;
 using Api.Core.Models.RestRequests.Portal;
 using Api.Core.Models.RestRequests.Preisliste;
 using Api.Core.Models.RestRequests.Ringprofil;
@@ -153,6 +154,28 @@ public class UsystemeTests(StandInFixture standIn)
         await etiketten.SaveVerkaufswagenAsync(new EtikettenConfigVerkaufswagen { ID = 9511 });
         Assert.All(new[] { (await etiketten.LoadArtikelAsync(9511)).ID, (await etiketten.LoadAufstellerAsync(9511)).ID,
             (await etiketten.LoadSchaufensterAsync(9511)).ID, (await etiketten.LoadVerkaufswagenAsync(9511)).ID }, id => Assert.Equal(9511, id));
+    }
+
+    [Fact]
+    public async Task E2_Etiketten_print()
+    {
+        var service = standIn.Get<IEtikettenService>();
+        var request = new EtikettenPrintRequest();
+        var printed = new[]
+        {
+            await service.CreateEtikettenAsync(request), await service.CreateEtikettenAufstellerAsync(request),
+            await service.CreateEtikettenPaarpreisSchaufensterAsync(request), await service.CreateEtikettenEinzelpreisSchaufensterAsync(request),
+            await service.CreateEtikettenVerkaufswagenAsync(new EtikettenVerkaufswagenRequest()),
+        }.Select(p => Encoding.UTF8.GetString(p.Data!)).ToList();
+        Assert.Equal(["artikel:{}", "aufsteller:{}", "schaufenster/paarpreis:{}", "schaufenster/einzelpreis:{}", "verkaufswagen:{}"], printed);
+    }
+
+    [Fact]
+    public async Task E2_a_failed_print_reports_the_status_code()
+    {
+        var refused = await Assert.ThrowsAsync<HttpRequestException>(() => standIn.Register("wrong-secret")
+            .GetRequiredService<IEtikettenService>().CreateEtikettenAsync(new EtikettenPrintRequest()));
+        Assert.Equal((HttpStatusCode.Unauthorized, "Der Server antwortete mit 401."), (refused.StatusCode, refused.Message));
     }
 
     [Fact]
