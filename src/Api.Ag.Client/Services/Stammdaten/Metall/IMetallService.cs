@@ -7,9 +7,9 @@ namespace Api.Ag.Client.Services.Stammdaten.Metall
 {
     public interface IMetallService
     {
-        Task<List<global::Api.Core.Models.Stammdaten.Metall>> LoadMetalleAsync();
-        Task<global::Api.Core.Models.Stammdaten.Metall?> LoadMetallAsync(int id);
-        Task<global::Api.Core.Models.Stammdaten.Metall?> SaveMetallAsync(global::Api.Core.Models.Stammdaten.Metall data);
+        Task<List<Api.Core.Models.Stammdaten.Metall>> LoadMetalleAsync();
+        Task<Api.Core.Models.Stammdaten.Metall?> LoadMetallAsync(int id);
+        Task<Api.Core.Models.Stammdaten.Metall?> SaveMetallAsync(Api.Core.Models.Stammdaten.Metall data);
         Task<bool> DeleteMetallAsync(int id);
     }
 }

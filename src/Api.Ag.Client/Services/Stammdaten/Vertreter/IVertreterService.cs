@@ -7,7 +7,7 @@ namespace Api.Ag.Client.Services.Stammdaten.Vertreter
 {
     public interface IVertreterService
     {
-        Task<List<global::Api.Core.Models.Stammdaten.Vertreter>> LoadVertreterAsync();
-        Task<global::Api.Core.Models.Stammdaten.Vertreter?> LoadVertreterAsync(int vernr);
+        Task<List<Api.Core.Models.Stammdaten.Vertreter>> LoadVertreterAsync();
+        Task<Api.Core.Models.Stammdaten.Vertreter?> LoadVertreterAsync(int vernr);
     }
 }
